@@ -50,8 +50,8 @@ public class GameAchievements : MonoBehaviour
     {
         if (GameManager.style == GameManager.Style.style1)
         {
-            if (score >= GameManager.ACHIVEMENT_WELLCOME_GAME && !CheckGetedAchievement(Achievements.achievement_welcome_to_pocoyo_game))
-                UnlookAchievement(Achievements.achievement_welcome_to_pocoyo_game);
+            if (score >= GameManager.ACHIVEMENT_WELLCOME_GAME && !CheckGetedAchievement(Achievements.achievement_welcome_to_obvonix_game))
+                UnlookAchievement(Achievements.achievement_welcome_to_obvonix_game);
 
             if (score >= GameManager.ACHIVEMENT_GOOD_GAME && !CheckGetedAchievement(Achievements.achievement_you_are_a_good_player))
                 UnlookAchievement(Achievements.achievement_you_are_a_good_player);
@@ -121,7 +121,7 @@ public class GameAchievements : MonoBehaviour
     /// </summary>
     public static void UnlookAchievement(Achievements achivement)
     {
-        if (achivement == Achievements.achievement_welcome_to_pocoyo_game)
+        if (achivement == Achievements.achievement_welcome_to_obvonix_game)
             PlayGameServices.unlockAchievement("YOUR_ACHIEVEMENT_ID", true);
 
         else if (achivement == Achievements.achievement_you_are_a_good_player)
@@ -180,7 +180,7 @@ public class GameAchievements : MonoBehaviour
 
     public static bool CheckGetedAchievement(Achievements achivement)
     {
-        if (achivement == Achievements.achievement_welcome_to_pocoyo_game)
+        if (achivement == Achievements.achievement_welcome_to_obvonix_game)
             return CheckGetedAchievement("YOUR_ACHIEVEMENT_ID_WELCOME");
 
         else if (achivement == Achievements.achievement_you_are_a_good_player)

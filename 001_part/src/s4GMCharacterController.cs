@@ -62,9 +62,9 @@ public class S4GMCharacterController : MonoBehaviour
 		}
 
 
-		if ( S4GameManager.state == S4GameManager.State.Invisible )
+		if ( S4GameManager.state == S4GameManager.State.wait )
 		{
-			// The first tap in Invisible only starts play and does not jump.
+			// The first tap in wait only starts play and does not jump.
 			if ( Input.GetMouseButtonDown(0))
 			{
 				S4GameManager.state = S4GameManager.State.Playing;

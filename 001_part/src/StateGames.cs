@@ -1,0 +1,7 @@
+/// <summary>
+/// The states of a style5 round.
+/// </summary>
+public enum StateGames {
+    playing,
+    gameover
+}

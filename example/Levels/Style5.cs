@@ -1,0 +1,9 @@
+// Level gameplayStyle5.
+using UnityEngine;
+
+public static partial class Levels
+{
+    static void Style5Level()
+    {
+    }
+}
