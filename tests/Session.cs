@@ -15,14 +15,16 @@ public sealed class Session
     public readonly StringWriter Log = new StringWriter();
     readonly Commands commands;
 
-    public Session(int seed = 1)
+    public Session(bool online = true, int seed = 1)
     {
         Console.SetOut(Output);
         Console.SetError(Log);
         Host.Reset();
+        Host.Online = online;
         Host.Seed(seed);
         Levels.Register();
         Host.Load("Login");
+        Host.Step();
         commands = new Commands(Output);
     }
 
@@ -36,4 +38,12 @@ public sealed class Session
     }
 
     public static T Find<T>(string name) where T : Component { return Host.Find(name).GetComponent<T>(); }
+
+    /// <summary>Runs a second at a time until the condition holds, at most the given seconds.</summary>
+    public void RunUntil(Func<bool> condition, int seconds = 60)
+    {
+        for (int i = 0; i < seconds && !condition(); i++)
+            Type("wait 1");
+        Assert.True(condition());
+    }
 }
