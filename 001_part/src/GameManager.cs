@@ -116,6 +116,7 @@ public class GameManager : MonoBehaviour {
 		// run alongside it.
 		GameUI.instant.StopAllCoroutines();
 		SetNewHighScore();
+		GameAchievements.CheckAndUnlookAchivermentScore(score);
 		state = State.gameover;
 		StartCoroutine(GameUI.instant.UpdateGameUI(State.gameover));
 	}

@@ -139,7 +139,7 @@ public class GameUI : MonoBehaviour
 	
 	void ShowAchivement()
 	{
-		
+		GameAchievements.ShowAchivements();
 	}
 		
 	IEnumerator ShowMenu(GameManager.State state)
@@ -208,8 +208,8 @@ public class GameUI : MonoBehaviour
 	
 	void ShowAdmob()
 	{
-		
-		ObroriaAdmobCall.ShowBanner();
+		if (!GameAchievements.IsHideAdvertisement())
+			ObroriaAdmobCall.ShowBanner();
 	}
 	
 	void HideRate()
