@@ -5,7 +5,7 @@ public class staticSpeed : MonoBehaviour {
 	public static Vector3 scrollingSpeed = new Vector3(0,-30,0);
 	// Use this for initialization
 	void Start () {
-		
+		scrollingSpeed = new Vector3(0,-30,0);
 	}
 	
 	// Update is called once per frame
