@@ -19,8 +19,7 @@ public class S7GameManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		// Overrides the playing default, so the score stays frozen until the state becomes
-		// playing.
+		// Overrides the playing default: the run waits for the first press of Gas or Brake.
 		state = StateGame.wait;
 	}
 	

@@ -27,6 +27,7 @@ public class S7InputController : MonoBehaviour {
 	void Update () {
 		if (CheckHit ()) {
 			SetSprite(true);
+			if(S7GameManager.instance.state == S7GameManager.StateGame.wait) S7GameManager.instance.state = S7GameManager.StateGame.playing;
 			// Shifts input by deltaTime per frame while held, so one second held moves it by 1.0.
 			// There is no clamp.
 			if(isBrake) S7CarController.instance.car.inputController -= Time.deltaTime;
