@@ -16,7 +16,6 @@ namespace UnityEngine
         public float mass = 1f;
         public float gravityScale = 1f;
         public Vector2 velocity;
-        public bool isKinematic;
 
         /// <summary>Gathered until the next physics step, which divides it by the mass.</summary>
         public void AddForce(Vector2 force) { this.force += force; }
@@ -201,8 +200,7 @@ namespace UnityEngine
             List<Collider> colliders3D = Live<Collider>();
             foreach (Rigidbody2D body in Live<Rigidbody2D>())
             {
-                if (!body.isKinematic)
-                    body.velocity += (new Vector2(0, gravity.y * body.gravityScale) + body.force / body.mass) * dt;
+                body.velocity += (new Vector2(0, gravity.y * body.gravityScale) + body.force / body.mass) * dt;
                 body.force = Vector2.zero;
                 body.transform.position += (Vector3)(body.velocity * dt);
                 foreach (Collider2D own in colliders2D)
