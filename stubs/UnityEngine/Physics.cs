@@ -198,15 +198,20 @@ namespace UnityEngine
         {
             List<Collider2D> colliders2D = Live<Collider2D>();
             List<Collider> colliders3D = Live<Collider>();
+            Dictionary<Component, Component> bodyOf = new Dictionary<Component, Component>();
+            foreach (Collider2D c in colliders2D)
+                bodyOf[c] = BodyOf<Rigidbody2D>(c);
+            foreach (Collider c in colliders3D)
+                bodyOf[c] = BodyOf<Rigidbody>(c);
             foreach (Rigidbody2D body in Live<Rigidbody2D>())
             {
                 body.velocity += (new Vector2(0, gravity.y * body.gravityScale) + body.force / body.mass) * dt;
                 body.force = Vector2.zero;
                 body.transform.position += (Vector3)(body.velocity * dt);
                 foreach (Collider2D own in colliders2D)
-                    if (!own.isTrigger && BodyOf<Rigidbody2D>(own) == body)
+                    if (!own.isTrigger && bodyOf[own] == body)
                         foreach (Collider2D other in colliders2D)
-                            if (!other.isTrigger && other.gameObject != own.gameObject && BodyOf<Rigidbody2D>(other) != body)
+                            if (!other.isTrigger && other.gameObject != own.gameObject && bodyOf[other] != body)
                                 PushOut(body, own, other);
             }
             foreach (Rigidbody body in Live<Rigidbody>())
@@ -216,8 +221,8 @@ namespace UnityEngine
                     body.transform.position += body.velocity * dt;
                 }
             HashSet<(Component, Component)> now = new HashSet<(Component, Component)>();
-            Contacts(colliders2D, c => c.isTrigger, c => BodyOf<Rigidbody2D>(c) != null, "OnTriggerEnter2D", now);
-            Contacts(colliders3D, c => c.isTrigger, c => BodyOf<Rigidbody>(c) != null, "OnTriggerEnter", now);
+            Contacts(colliders2D, c => c.isTrigger, c => bodyOf[c] != null, "OnTriggerEnter2D", now);
+            Contacts(colliders3D, c => c.isTrigger, c => bodyOf[c] != null, "OnTriggerEnter", now);
             touching = now;
         }
 

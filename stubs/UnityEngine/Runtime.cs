@@ -183,20 +183,9 @@ namespace UnityEngine
                     ActiveChanged(child.gameObject, active);
         }
 
-        static List<MonoBehaviour> Behaviours()
-        {
-            List<MonoBehaviour> list = new List<MonoBehaviour>();
-            foreach (GameObject go in scene.ToArray())
-                if (go.activeInHierarchy)
-                    foreach (Component c in go.components)
-                        if (c is MonoBehaviour mb)
-                            list.Add(mb);
-            return list;
-        }
-
         static void Broadcast(string message)
         {
-            foreach (MonoBehaviour mb in Behaviours())
+            foreach (MonoBehaviour mb in Physics.Live<MonoBehaviour>())
                 if (mb.started && Alive(mb))
                     Call(mb, message);
         }
@@ -211,7 +200,7 @@ namespace UnityEngine
             Time.frameDelta = seconds * Time.timeScale;
             Time.time += Time.frameDelta;
             Time.timeSinceLevelLoad += Time.frameDelta;
-            foreach (MonoBehaviour mb in Behaviours())
+            foreach (MonoBehaviour mb in Physics.Live<MonoBehaviour>())
                 if (!mb.started && Alive(mb))
                 {
                     mb.started = true;
