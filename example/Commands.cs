@@ -1,4 +1,4 @@
-// The start's typed commands: click, tap, key, point, wait and screen.
+// The start's typed commands: click, tap, key, point, hold, wait and screen.
 using System;
 using System.Globalization;
 using System.IO;
@@ -44,13 +44,17 @@ public class Commands
                 Host.Step();
                 break;
             case "point":
+            case "hold":
                 GameObject over = argument == "none" ? null : OnScreen(argument);
                 if (over == null && argument != "none")
                 {
                     output.WriteLine("no " + argument + " is active and on screen");
                     return;
                 }
-                Host.RestMouse(over);
+                if (words[0] == "point" || over != null)
+                    Host.RestMouse(over);
+                if (words[0] == "hold")
+                    Host.HoldMouse(over != null);
                 break;
             case "wait":
                 if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
@@ -64,7 +68,7 @@ public class Commands
                 Screen();
                 break;
             default:
-                output.WriteLine("unknown command: " + words[0] + " (click, tap, key, point, wait, screen)");
+                output.WriteLine("unknown command: " + words[0] + " (click, tap, key, point, hold, wait, screen)");
                 break;
         }
     }

@@ -27,6 +27,13 @@ namespace EngineHost
         /// <summary>The mouse button goes down in the next frame.</summary>
         public static void PressMouse() { Input.mouseDown = true; }
 
+        /// <summary>The mouse button goes down in the next frame and stays down, or is let go.</summary>
+        public static void HoldMouse(bool held)
+        {
+            Input.mouseDown = held && !Input.mouseHeld;
+            Input.mouseHeld = held;
+        }
+
         public static void PressKey(KeyCode key) { Input.keysDown.Add(key); }
 
         /// <summary>The object gets OnMouseDown in the next frame.</summary>

@@ -103,7 +103,8 @@ public class RunnerTests
     [Fact]
     public void GroundCreatorNeverRepeatsAPieceAndStartsWithTheFirstSix()
     {
-        new Session().Type("click PlayStyle1", "wait 0.1");
+        Session session = new Session();
+        session.Type("click PlayStyle1", "wait 0.1");
         GroundCeartor creator = Session.Find<GroundCeartor>("GroundCeartor");
         MethodInfo pick = typeof(GroundCeartor).GetMethod("GetRandomIndex", BindingFlags.Instance | BindingFlags.NonPublic);
         int[] early = Enumerable.Range(0, 300).Select(i => (int)pick.Invoke(creator, null)).ToArray();
@@ -112,6 +113,12 @@ public class RunnerTests
         int[] later = Enumerable.Range(0, 300).Select(i => (int)pick.Invoke(creator, null)).ToArray();
         Assert.Contains(6, later);
         Assert.All(early.Concat(later).Zip(early.Concat(later).Skip(1)), pair => Assert.NotEqual(pair.First, pair.Second));
+        // A null slot is passed over: another piece comes.
+        Scene.Get<GroundController[]>(creator, "groundsource")[3] = null;
+        MethodInfo create = typeof(GroundCeartor).GetMethod("CreateHandle", BindingFlags.Instance | BindingFlags.NonPublic);
+        for (int i = 0; i < 30; i++)
+            create.Invoke(creator, new object[] { null });
+        Assert.Contains("3is null", session.Log.ToString());
     }
 
     [Fact]

@@ -25,7 +25,9 @@ public class Style3And4Tests
         s.Type("click PlayStyle3", "wait 1", "key space");
         player p = player.instance;
         float height = scoreDisplayer.score;
-        Assert.True(!p.isLeft && p.animation.isPlaying && height > 0);
+        Assert.True(!p.isLeft && p.animation.isPlaying);
+        // The height grows by its speed (25) a second of game time, whatever the frame rate.
+        Assert.InRange(height, 25 * Time.timeSinceLevelLoad - 1.25f, 25 * Time.timeSinceLevelLoad + 1.25f);
         s.Type("wait 1", "key space", "wait 1", "key space", "wait 0.3");
         Assert.True(scoreDisplayer.score > height);
         Assert.Equal((1, 3, 2.6f, 3), (player.health, p.powerCount, Time.timeScale, Indicators()));

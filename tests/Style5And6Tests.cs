@@ -66,11 +66,14 @@ public class Style5And6Tests
     {
         Session s = Style6();
         Rigidbody2D car = Session.Find<Rigidbody2D>("Car");
-        s.Type("point Gas", "wait 2", "point none", "wait 0.1");
+        s.Type("point Gas", "wait 0.5");
+        Assert.Equal(0f, S7CarController.instance.car.inputController);
+        s.Type("hold Gas", "wait 2", "hold none", "wait 0.1");
+        Assert.Equal(0f, S7CarController.instance.car.inputController);
         float x = car.transform.position.x, speed = car.velocity.x;
         Assert.True(x > 10);
         Assert.Contains("text currentScore " + (int)x + "m", s.Type("screen"));
-        s.Type("point Brake", "wait 1", "point none");
+        s.Type("hold Brake", "wait 1", "hold none");
         Assert.True(car.velocity.x < speed - 3);
 
         S7GameManager run = S7GameManager.instance;
@@ -129,9 +132,9 @@ public class Style5And6Tests
         Session s = Style6();
         Transform car = S7CarController.instance.transform;
         S7GameManager run = S7GameManager.instance;
-        s.Type("point Gas", "wait 2", "point none", "wait 0.1", "point Brake", "wait 3", "point none", "wait 0.1");
+        s.Type("hold Gas", "wait 2", "hold none", "wait 0.1", "hold Brake", "wait 3", "hold none", "wait 0.1");
         Assert.True(car.position.x < run.score - 10);
-        s.Type("point Gas", "wait 5", "point none", "wait 0.5");
+        s.Type("hold Gas", "wait 5", "hold none", "wait 0.5");
         Assert.Equal(S7GameManager.StateGame.gameover, run.state);
         Assert.True(car.position.x > run.score + 30);
     }

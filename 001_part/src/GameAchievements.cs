@@ -9,8 +9,7 @@ public class GameAchievements : MonoBehaviour
 {
 
     /// <summary>
-    /// While this is null, every CheckGetedAchievement returns false, so each milestone reached is
-    /// requested again on every check.
+    /// While this is null, CheckGetedAchievement answers from the unlocks saved in PlayerPrefs alone.
     /// </summary>
     private static List<GPGAchievementMetadata> listAchievement;
 
@@ -216,6 +215,8 @@ public class GameAchievements : MonoBehaviour
 
     static bool CheckGetedAchievement(string achievementId)
     {
+        if (1 == PlayerPrefs.GetInt(achievementId))
+            return true;
         if (listAchievement != null)
         {            
             // Find returns null when no entry has this id, which falls through to false.

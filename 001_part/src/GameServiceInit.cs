@@ -6,12 +6,14 @@ public class GameServiceInit : MonoBehaviour
 	{
 	}
 	
+	bool initialised;
+	
 	void Start()
 	{
-		// Without a network connection the plugin is never initialised or authenticated, so later
-		// leaderboard calls run against an uninitialised service.
+		// Without a network connection the plugin waits: Update tries again each frame.
 		if (Application.internetReachability == NetworkReachability.NotReachable)
 			return;
+		initialised = true;
 		
 		// debug log can be enabled to help debug issues with the plugin.
 		PlayGameServices.enableDebugLog( true );
@@ -28,6 +30,7 @@ public class GameServiceInit : MonoBehaviour
 	
 	void Update()
 	{
-	
+		if (!initialised)
+			Start();
 	}
 }

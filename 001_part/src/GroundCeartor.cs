@@ -33,10 +33,12 @@ public class GroundCeartor : MonoBehaviour
         {
             int index = GetRandomIndex();
 
-            // A null slot is only logged; the next line still reads its transform.
+            // A null slot is logged and another piece is drawn in its place.
             if(groundsource[index] == null)
             {
                 Debug.LogWarning(index+"is null");
+                CreateHandle(sender);
+                return;
             }
             GroundController newGround = groundsource[index];
             newGround.transform.localPosition = new Vector3(58f, 0, 0);

@@ -40,6 +40,8 @@ public class S7GameManager : MonoBehaviour {
 	/// Method GameOver is called when you dead
 	public void GameOver()
 	{
+		if (state == StateGame.gameover)
+			return;
 		state = StateGame.gameover;
 		SetNewHighScore ();
 		// The method is named by a string, so renaming LoadNewGame silently stops the reload.

@@ -41,7 +41,7 @@ public class S7InputController : MonoBehaviour {
 		// Physics.Raycast only hits 3D colliders, so each button needs one.
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		RaycastHit hit ;
-		if(Physics.Raycast(ray,out hit)){
+		if(Input.GetMouseButton(0) && Physics.Raycast(ray,out hit)){
 
 			Debug.Log(gameObject);
 			if(hit.transform.GetComponent<S7InputController>()!=null)

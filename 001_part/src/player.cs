@@ -420,7 +420,7 @@ public class player : MonoBehaviour {
 			case 1:
 				powerMat.mainTexture = shuriken;
 				
-				powerUIbackGroundMaterial.SetColor("_TintColor",powerColor[2]);
+				powerUIbackGroundMaterial.SetColor("_TintColor",powerColor[1]);
 				break;
 			case 2:
 				powerMat.mainTexture = squirrel;

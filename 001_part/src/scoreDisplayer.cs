@@ -18,12 +18,12 @@ public class scoreDisplayer : MonoBehaviour {
 		if(player.health <0){
 			return;
 		}
-		score+= incrementSpeed * Time.deltaTime * player.health;
+		score+= incrementSpeed * 0.05f * player.health;
 		
 		myText.text = ""+ Mathf.Round(score);
 		
 		if(player.health == 0){
-			transform.Translate(Time.deltaTime * 40 ,0,0);
+			transform.Translate(0.05f * 40 ,0,0);
 		}
 		
 	}

@@ -23,13 +23,15 @@ namespace UnityEngine
 
     public static class Input
     {
-        internal static bool mouseDown;
+        internal static bool mouseDown, mouseHeld;
         internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         internal static readonly List<GameObject> clicked = new List<GameObject>();
 
         public static Vector3 mousePosition { get; internal set; }
 
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
+
+        public static bool GetMouseButton(int button) { return button == 0 && (mouseDown || mouseHeld); }
 
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
     }
@@ -477,6 +479,7 @@ namespace UnityEngine
             Time.fixedDeltaTime = 0.02f;
             fixedTime = 0;
             Input.mousePosition = Vector3.zero;
+            Input.mouseHeld = false;
             Application.online = true;
             Application.loadedLevelName = "";
             PlayerPrefs.DeleteAll();
