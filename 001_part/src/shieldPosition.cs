@@ -29,9 +29,9 @@ public class shieldPosition : MonoBehaviour {
 		// the target is on.
 		if(thisTransform.localScale.x >3){
 			if( targetPosition.x > 5 ){
-				thisTransform.Rotate(0,0,-rotateSpeed);
+				thisTransform.Rotate(0,0,-rotateSpeed * Time.deltaTime);
 			}else{
-				thisTransform.Rotate(0,0,rotateSpeed);
+				thisTransform.Rotate(0,0,rotateSpeed * Time.deltaTime);
 			}
 		}
 		
