@@ -28,6 +28,8 @@ public class Style3And4Tests
         Assert.True(!p.isLeft && p.animation.isPlaying);
         // The height grows by its speed (25) a second of game time, whatever the frame rate.
         Assert.InRange(height, 25 * Time.timeSinceLevelLoad - 1.25f, 25 * Time.timeSinceLevelLoad + 1.25f);
+        // So does the power backdrop's pulse (speed 3), though its invoke runs more often than the frames.
+        Assert.InRange(Host.Find("powerIndicator").GetComponent<powerIndicatorItem>().count, 3 * Time.timeSinceLevelLoad - .1f, 3 * Time.timeSinceLevelLoad + .1f);
         s.Type("wait 1", "key space", "wait 1", "key space", "wait 0.3");
         Assert.True(scoreDisplayer.score > height);
         Assert.Equal((1, 3, 2.6f, 3), (player.health, p.powerCount, Time.timeScale, Indicators()));

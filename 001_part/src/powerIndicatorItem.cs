@@ -77,12 +77,12 @@ public class powerIndicatorItem : MonoBehaviour {
 		if(thisRender.enabled){
 			backGroundRender.enabled = true;
 			backGroundRender2.enabled = true;
-			count += speed * Time.deltaTime;
+			count += speed * 0.01f;
 			float zCounter = Mathf.Sin(count);
 			// The backdrop pulses around twice target, by up to ±1 on each axis, and moves at most
 			// 10 units per second.
 			Vector3 sys = target*2 + new Vector3(zCounter,zCounter,zCounter);
-			Vector3 vec = Vector3.MoveTowards(backGround.localScale,sys,Time.deltaTime * 10);
+			Vector3 vec = Vector3.MoveTowards(backGround.localScale,sys,0.01f * 10);
 			backGround.localScale = vec;
 		}else{
 			backGroundRender.enabled = false;

@@ -451,16 +451,16 @@ namespace UnityEngine
 
         static void RunInvokes()
         {
+            // A repeat rate shorter than the frame is called several times in one frame, as in the engine.
             foreach (InvokeCall call in invokes.ToArray())
-            {
-                if (call.owner.destroyed || call.at > Time.time)
-                    continue;
-                if (call.repeatRate > 0f)
-                    call.at += call.repeatRate;
-                else
-                    invokes.Remove(call);
-                Call(call.owner, call.method);
-            }
+                while (invokes.Contains(call) && !call.owner.destroyed && call.at <= Time.time)
+                {
+                    if (call.repeatRate > 0f)
+                        call.at += call.repeatRate;
+                    else
+                        invokes.Remove(call);
+                    Call(call.owner, call.method);
+                }
         }
 
         /// <summary>Everything back to a new run.</summary>
