@@ -453,7 +453,7 @@ namespace UnityEngine
         {
             // A repeat rate shorter than the frame is called several times in one frame, as in the engine.
             foreach (InvokeCall call in invokes.ToArray())
-                while (invokes.Contains(call) && !call.owner.destroyed && call.at <= Time.time)
+                while (invokes.Contains(call) && call.at <= Time.time)
                 {
                     if (call.repeatRate > 0f)
                         call.at += call.repeatRate;
