@@ -1,4 +1,4 @@
-// Issue 6: the wall jumper (gameplayStyle3) and the tubes (gameplayStyle4), played through Login.
+// The wall jumper (gameplayStyle3) and the tubes (gameplayStyle4), played through Login.
 using System.Collections.Generic;
 using System.Linq;
 using EngineHost;

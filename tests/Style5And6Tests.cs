@@ -1,4 +1,4 @@
-// Issue 7: the ice lanes (gameplayStyle5) and the car (gameplayStyle6), played through Login.
+// The ice lanes (gameplayStyle5) and the car (gameplayStyle6), played through Login.
 using UnityEngine;
 using Xunit;
 
