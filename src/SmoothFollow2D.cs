@@ -13,7 +13,7 @@ public class SmoothFollow2D : MonoBehaviour
     {
         targetPosition = target.position;
         // Spin reverses once the target passes x = 5; exactly 5 counts as the left side.
-        if (!(targetPosition.x <= 5))
+        if (targetPosition.x > 5)
             thisTransform.Rotate(0, 0, -rotateSpeed * Time.deltaTime);
         else
             thisTransform.Rotate(0, 0, rotateSpeed * Time.deltaTime);
