@@ -70,9 +70,9 @@ public class S4TubeCreator : MonoBehaviour {
 
 
 
-		S4TubeController bub = Object.Instantiate(TubePrefab) as S4TubeController;
+		S4TubeController tube = Object.Instantiate(TubePrefab) as S4TubeController;
 
-		bub.transform.parent = transform;
+		tube.transform.parent = transform;
 
 
 
@@ -82,11 +82,11 @@ public class S4TubeCreator : MonoBehaviour {
 
 		// Each new tube is placed distant units to the right of the current last tube, e.g. last x
 		// 20 and distant 10 gives 30.
-		bub.transform.localPosition = new Vector3(lastTube.transform.localPosition.x + distant, GetPosition(), 0);
+		tube.transform.localPosition = new Vector3(lastTube.transform.localPosition.x + distant, GetPosition(), 0);
 
-		bub.transform.localScale = Vector3.one;
+		tube.transform.localScale = Vector3.one;
 
-		Tubelist.Add(bub);
+		Tubelist.Add(tube);
 
 	}
 

@@ -40,8 +40,8 @@ public class shieldPosition : MonoBehaviour {
 		count += speed * Time.deltaTime;
 		float zCounter = Mathf.Sin(count);
 		// Example: state 1 with a sine of 0.5 aims at 7.6 on each axis; state 2 aims at 15.2.
-		Vector3 sys = new Vector3(7.1f,7.1f,7.1f) + new Vector3(zCounter,zCounter,zCounter);
-		sys *= transisitionState;
-		thisTransform.localScale = Vector3.MoveTowards(thisTransform.localScale,sys,Time.deltaTime * 10);
+		Vector3 targetScale = new Vector3(7.1f,7.1f,7.1f) + new Vector3(zCounter,zCounter,zCounter);
+		targetScale *= transisitionState;
+		thisTransform.localScale = Vector3.MoveTowards(thisTransform.localScale,targetScale,Time.deltaTime * 10);
 	}
 }
