@@ -60,9 +60,7 @@ public class S7GameManager : MonoBehaviour {
 	}
 	public bool SetNewHighScore()
 	{
-		var h = GetHighScore();
-
-		if(score > h){
+		if(score > GetHighScore()){
 			PlayerPrefs.SetInt ("S7HighScore", score);
 		}
 

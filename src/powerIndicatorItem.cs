@@ -81,9 +81,8 @@ public class powerIndicatorItem : MonoBehaviour {
 			float zCounter = Mathf.Sin(count);
 			// The backdrop pulses around twice target, by up to ±1 on each axis, and moves at most
 			// 10 units per second.
-			Vector3 sys = target*2 + new Vector3(zCounter,zCounter,zCounter);
-			Vector3 vec = Vector3.MoveTowards(backGround.localScale,sys,0.01f * 10);
-			backGround.localScale = vec;
+			Vector3 targetScale = target*2 + new Vector3(zCounter,zCounter,zCounter);
+			backGround.localScale = Vector3.MoveTowards(backGround.localScale,targetScale,0.01f * 10);
 		}else{
 			backGroundRender.enabled = false;
 			backGroundRender2.enabled = false;
